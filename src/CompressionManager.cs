@@ -94,7 +94,7 @@ namespace PelvoZa.libSvCommonUtilities
             // Create our memory stream and pass it the compressed data
             var memStreamCompressed = new MemoryStream(bytInput, 0, bytInput.Length);
 
-            byte[] intDecompressed = null;
+            byte[] bytDecompressed = null;
 
             var result = string.Empty;
             // This buffer is never used; ReadFullStream uses its own.
@@ -105,12 +105,12 @@ namespace PelvoZa.libSvCommonUtilities
             try
             {
                 // Read the stream to the end and save it in the result array
-                intDecompressed = ReadFullStream(stmCompressed);
+                bytDecompressed = ReadFullStream(stmCompressed);
                 stmCompressed.Close();
 
                 // Bytes that are not valid UTF-8 are decoded with replacement characters rather
                 // than throwing.
-                result = Encoding.UTF8.GetString(intDecompressed, 0, intDecompressed.Length);
+                result = Encoding.UTF8.GetString(bytDecompressed, 0, bytDecompressed.Length);
 
                 return result;
             }
@@ -129,7 +129,7 @@ namespace PelvoZa.libSvCommonUtilities
             // Create our memory stream and pass it the compressed data
             var memStreamCompressed = new MemoryStream(bytInput, 0, bytInput.Length);
 
-            byte[] intDecompressed = null;
+            byte[] bytDecompressed = null;
 
             var data = new byte[4096];
 
@@ -138,10 +138,10 @@ namespace PelvoZa.libSvCommonUtilities
             try
             {
                 // Read the stream to the end and save it in the result array
-                intDecompressed = ReadFullStream(stmCompressed);
+                bytDecompressed = ReadFullStream(stmCompressed);
                 stmCompressed.Close();
 
-                return intDecompressed;
+                return bytDecompressed;
             }
             catch (Exception ex)
             {
