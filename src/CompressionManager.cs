@@ -29,10 +29,10 @@ namespace PelvoZa.libSvCommonUtilities
                 // Convert to byte data and add as part of the request
                 var raw = Encoding.UTF8.GetBytes(strInput);
 
-                var memStreamUnCompressed = new MemoryStream();
+                var memStreamCompressed = new MemoryStream();
                 // Compress the data
                 var deflater = new Deflater(Deflater.BEST_COMPRESSION, false);
-                Stream stmCompressed = new DeflaterOutputStream(memStreamUnCompressed, deflater);
+                Stream stmCompressed = new DeflaterOutputStream(memStreamCompressed, deflater);
 
                 stmCompressed.Write(raw, 0, raw.Length);
                 // Close flushes the final deflate block and the trailer; reading the array before
@@ -40,7 +40,7 @@ namespace PelvoZa.libSvCommonUtilities
                 // still allows.
                 stmCompressed.Close();
 
-                var compressedBytes = memStreamUnCompressed.ToArray();
+                var compressedBytes = memStreamCompressed.ToArray();
                 var compressedBytesStr = compressedBytes.Length.ToString();
 
                 return compressedBytes;
@@ -65,16 +65,16 @@ namespace PelvoZa.libSvCommonUtilities
                 var encoding = new UTF8Encoding();
 
                 // Convert to byte data and add as part of the request
-                var memStreamUnCompressed = new MemoryStream();
+                var memStreamCompressed = new MemoryStream();
 
                 // Compress the data
                 var deflater = new Deflater(Deflater.BEST_COMPRESSION, false);
-                Stream stmCompressed = new DeflaterOutputStream(memStreamUnCompressed, deflater);
+                Stream stmCompressed = new DeflaterOutputStream(memStreamCompressed, deflater);
 
                 stmCompressed.Write(bytData, 0, bytData.Length);
                 stmCompressed.Close();
 
-                var compressedBytes = memStreamUnCompressed.ToArray();
+                var compressedBytes = memStreamCompressed.ToArray();
 
                 return compressedBytes;
             }
